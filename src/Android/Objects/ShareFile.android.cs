@@ -1,0 +1,21 @@
+using System.Text;
+using Android.OS;
+using Android.Provider;
+using Android.Views;
+using talkingtarotcards.Interfaces;
+using talkingtarotcards.Android.Objects;
+
+namespace talkingtarotcards.Android.Objects
+{
+    public class baseid : Ibaseid
+    {
+        /// <summary>
+        /// May return null when the secure setting is unavailable.
+        /// </summary>
+        public string Get()
+        {
+            string aid = Settings.Secure.GetString(global::Android.App.Application.Context.ContentResolver, Settings.Secure.AndroidId);
+            return aid;
+        }
+    }
+}

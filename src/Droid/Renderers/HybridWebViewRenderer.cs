@@ -1,0 +1,63 @@
+using System;
+using Android.Content;
+using Android.Runtime;
+using Android.Webkit;
+using Java.Interop;
+using Android.App;
+using Android.Views;
+using talkingtarotcards.Controls;
+using Xamarin.Forms.Platform.Android;
+
+namespace talkingtarotcards.Droid.Renderers
+{
+    /// <summary>
+    /// Runs the given script after every page load, so each navigation gets the script again.
+    /// </summary>
+    public class JavascriptWebViewClient : WebViewClient
+    {
+        string _javascript;
+
+        public JavascriptWebViewClient (string javascript)
+        {
+            _javascript = javascript;
+        }
+
+        public override void OnPageFinished (WebView view, string url)
+        {
+            base.OnPageFinished (view, url);
+            // A null callback means the script's result is discarded.
+            view.EvaluateJavascript (_javascript, null);
+        }
+
+    }
+
+    public class JSBridge : Java.Lang.Object
+    {
+        /// <summary>
+        /// Held weakly so the page's bridge object does not keep the renderer alive; once it is
+        /// collected, calls do nothing.
+        /// </summary>
+        readonly WeakReference<HybridWebViewRenderer> HybridWebViewRenderer;
+
+        public JSBridge (HybridWebViewRenderer hybridRenderer)
+        {
+            HybridWebViewRenderer = new WeakReference<HybridWebViewRenderer> (hybridRenderer);
+        }
+
+        /// <summary>
+        /// Export gives the method its Java name and JavascriptInterface lets page script call it;
+        /// both are needed.
+        /// </summary>
+        [JavascriptInterface]
+        [Export ("invokeAction")]
+        public void invokeAction (string data)
+        {
+            HybridWebViewRenderer hybridRenderer;
+
+            if (HybridWebViewRenderer != null && HybridWebViewRenderer.TryGetTarget (out hybridRenderer)) {
+
+                ((HybridWebView)hybridRenderer.Element).InvokeAction (data);
+            }
+        }
+    }
+}
