@@ -4,7 +4,6 @@ namespace talkingtarotcards.Droid {
     /// <summary>
     ///  Önceden tanımlanmış kaynaklara erişmek için kullanılan sınıf..
     ///</summary>
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.1.0.5")]
     public partial class Resource {
         
         public partial class Style {

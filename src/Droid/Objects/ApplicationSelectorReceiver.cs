@@ -9,10 +9,10 @@ namespace talkingtarotcards.Droid.Objects
     /// <summary>
     /// Fires when the user picks a target app in the share chooser.
     /// </summary>
-    [Android.Content.BroadcastReceiver(Enabled = true, Exported = false), Android.App.IntentFilter(new string[] { "android.intent.action.SEND" })]
-    public class ApplicationSelectorReceiver : Android.Content.BroadcastReceiver
+    [global::Android.Content.BroadcastReceiver(Enabled = true, Exported = false), global::Android.App.IntentFilter(new string[] { "android.intent.action.SEND" })]
+    public class ApplicationSelectorReceiver : global::Android.Content.BroadcastReceiver
     {
-        public override void OnReceive(Context context, Android.Content.Intent intent)
+        public override void OnReceive(Context context, global::Android.Content.Intent intent)
         {
             // One-shot: unregisters itself on first receipt so this instance handles only one
             // choice.

@@ -8,8 +8,29 @@ using Android.Views;
 using talkingtarotcards.Controls;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(HybridWebView), typeof(talkingtarotcards.Droid.Renderers.HybridWebViewRenderer))]
+
 namespace talkingtarotcards.Droid.Renderers
 {
+    public class HybridWebViewRenderer : ViewRenderer<HybridWebView, WebView>
+    {
+        const string JavascriptFunction = "function invokeCSharpAction(data){jsBridge.invokeAction(data);}";
+
+        public HybridWebViewRenderer(Context context) : base(context)
+        {
+        }
+
+        protected override void OnElementChanged(ElementChangedEventArgs<HybridWebView> e)
+        {
+            base.OnElementChanged(e);
+            var webView = new WebView(Context);
+            webView.SetWebViewClient(new JavascriptWebViewClient(JavascriptFunction));
+            webView.AddJavascriptInterface(new JSBridge(this), "jsBridge");
+            SetNativeControl(webView);
+            Control.LoadUrl("file:///android_asset/" + e.NewElement.Uri);
+        }
+    }
+
     /// <summary>
     /// Runs the given script after every page load, so each navigation gets the script again.
     /// </summary>

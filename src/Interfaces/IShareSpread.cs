@@ -1,0 +1,7 @@
+namespace talkingtarotcards.Interfaces
+{
+    public interface IShareSpread
+    {
+        string Get();
+    }
+}
