@@ -46,6 +46,7 @@ public class AppTests
         listener.GetContextAsync().ContinueWith(t => { t.Result.Response.Close(new byte[] { 1, 2, 3 }, false); });
         var target = Share("card,a,b,c,http://127.0.0.1:8765/cards/fool.jpg,http://x/fool.mp3", () => Context.Started.Count > 0);
         listener.Stop();
+        Assert.Equal("image/jpeg", target.Type);
         Assert.Equal("content://talkingtarotcards.droid.fileprovider/fool.jpg", target.Extras[Intent.ExtraStream].ToString());
         Assert.Equal("http://x/fool.mp3", target.Extras[Intent.ExtraText]);
         Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(Path.GetTempPath(), "talkingtarotcards.droid", "fool.jpg")));

@@ -52,7 +52,7 @@ namespace talkingtarotcards.Interfaces
                     // start an activity from the application context.
                     intent.SetFlags(ActivityFlags.NewTask);
                     intent.SetAction(Intent.ActionSend);
-                    intent.SetType("audio/mpeg, image/jpeg");
+                    intent.SetType("image/jpeg");
                     intent.AddFlags(ActivityFlags.GrantReadUriPermission);
                     intent.AddFlags(ActivityFlags.GrantWriteUriPermission);
                     intent.PutExtra(Intent.ExtraSubject, "Your Tarot Card");
