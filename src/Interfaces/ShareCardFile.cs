@@ -13,8 +13,7 @@ namespace talkingtarotcards.Interfaces
     {
         public string Get()
         {
-            // The message is read once and cleared, so a second call shares nothing new; a null
-            // message makes the split below throw before any try.
+            // The message is read once and cleared, so a second call shares nothing new.
             string line = App.MyGlobals.SSmessage;
             App.MyGlobals.SSmessage = null;
             // Not awaited: Get returns at once and the share runs in the background, so its errors
@@ -25,16 +24,16 @@ namespace talkingtarotcards.Interfaces
 
         private async Task ShareTheCard(string message)
         {
-            // The message must have at least five comma-separated fields: field 3 is the image URL
-            // and field 4 is the sound link.
-            string[] arr = message.Split(',');
-
-            string[] filename = arr[3].Split('/');
-
-            string soundlink = arr[4];
-            var intent = new Intent();
             try
             {
+                // The message must have at least five comma-separated fields: field 3 is the image URL
+                // and field 4 is the sound link.
+                string[] arr = message.Split(',');
+
+                string[] filename = arr[3].Split('/');
+
+                string soundlink = arr[4];
+                var intent = new Intent();
                 using (var webClient = new WebClient())
                 {
                     var uri = new Uri(arr[3]);
