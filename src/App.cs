@@ -13,7 +13,7 @@ namespace talkingtarotcards
 
         public App()
         {
-            var webView = new HybridWebView { Uri = DependencyService.Get<IBaseUrl>().Get() + "?id=" + DependencyService.Get<Ibaseid>().Get() };
+            var webView = new HybridWebView { Uri = DependencyService.Get<IBaseUrl>().Get() + "?id=" + DependencyService.Get<IDeviceId>().Get() };
             webView.RegisterAction(data =>
             {
                 string message = data.Substring(data.IndexOf(',') + 1);

@@ -1,6 +1,6 @@
 namespace talkingtarotcards.Interfaces
 {
-    public interface Ibaseid
+    public interface IDeviceId
     {
         string Get();
     }

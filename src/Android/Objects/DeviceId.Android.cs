@@ -7,15 +7,14 @@ using talkingtarotcards.Android.Objects;
 
 namespace talkingtarotcards.Android.Objects
 {
-    public class baseid : Ibaseid
+    public class DeviceId : IDeviceId
     {
         /// <summary>
         /// May return null when the secure setting is unavailable.
         /// </summary>
         public string Get()
         {
-            string aid = Settings.Secure.GetString(global::Android.App.Application.Context.ContentResolver, Settings.Secure.AndroidId);
-            return aid;
+            return Settings.Secure.GetString(global::Android.App.Application.Context.ContentResolver, Settings.Secure.AndroidId);
         }
     }
 }
