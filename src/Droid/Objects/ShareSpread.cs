@@ -20,11 +20,11 @@ namespace talkingtarotcards.Droid.Objects
             return "";
         }
 
-        public void DoSocialShare(string Message)
+        public void DoSocialShare(string message)
         {
             // Only the text before the first comma is shared; "a,b" shares "a", and a message with
             // no comma is shared whole.
-            string[] messages = Message.Split(',');
+            string[] messages = message.Split(',');
 
             Intent attach = new Intent(Intent.ActionSend);
             attach.SetFlags(ActivityFlags.ClearTop);
@@ -33,8 +33,7 @@ namespace talkingtarotcards.Droid.Objects
             attach.PutExtra(Intent.ExtraTitle, "Check Out Talking Tarot Cards");
             attach.PutExtra(Intent.ExtraText, messages[0]);
 
-            var bsenderRevceiver = new ApplicationSelectorReceiver();
-            Application.Context.RegisterReceiver(bsenderRevceiver, new IntentFilter(Intent.ActionSend));
+            Application.Context.RegisterReceiver(new ApplicationSelectorReceiver(), new IntentFilter(Intent.ActionSend));
 
             // Explicit intent to the receiver; the chooser sends it through this PendingIntent
             // once a target is picked.
