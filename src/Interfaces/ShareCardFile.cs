@@ -44,7 +44,7 @@ namespace talkingtarotcards.Interfaces
                     var file = new Java.IO.File(sPathTo);
                     // The authority must match the file provider declared for this package, or
                     // GetUriForFile throws.
-                    var uriFile = new[] { AndroidX.Core.Content.FileProvider.GetUriForFile(global::Android.App.Application.Context, global::Android.App.Application.Context.PackageName + ".fileprovider", file) };
+                    var uriFile = FileProvider.GetUriForFile(global::Android.App.Application.Context, global::Android.App.Application.Context.PackageName + ".fileprovider", file);
                     intent.PutExtra(Intent.ExtraAllowMultiple, true);
                     intent.SetFlags(ActivityFlags.ClearTop);
                     // SetFlags replaces the flags, so only NewTask stays set; it is needed to
@@ -55,7 +55,7 @@ namespace talkingtarotcards.Interfaces
                     intent.AddFlags(ActivityFlags.GrantReadUriPermission);
                     intent.AddFlags(ActivityFlags.GrantWriteUriPermission);
                     intent.PutExtra(Intent.ExtraSubject, "Your Tarot Card");
-                    intent.PutExtra(Intent.ExtraStream, uriFile[0]);
+                    intent.PutExtra(Intent.ExtraStream, uriFile);
                     intent.PutExtra(Intent.ExtraText, soundlink);
                 }
 
