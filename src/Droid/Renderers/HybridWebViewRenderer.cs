@@ -58,11 +58,11 @@ namespace talkingtarotcards.Droid.Renderers
         /// Held weakly so the page's bridge object does not keep the renderer alive; once it is
         /// collected, calls do nothing.
         /// </summary>
-        readonly WeakReference<HybridWebViewRenderer> HybridWebViewRenderer;
+        readonly WeakReference<HybridWebViewRenderer> hybridWebViewRenderer;
 
         public JSBridge (HybridWebViewRenderer hybridRenderer)
         {
-            HybridWebViewRenderer = new WeakReference<HybridWebViewRenderer> (hybridRenderer);
+            hybridWebViewRenderer = new WeakReference<HybridWebViewRenderer> (hybridRenderer);
         }
 
         /// <summary>
@@ -75,9 +75,9 @@ namespace talkingtarotcards.Droid.Renderers
         {
             HybridWebViewRenderer hybridRenderer;
 
-            if (HybridWebViewRenderer != null && HybridWebViewRenderer.TryGetTarget (out hybridRenderer)) {
+            if (hybridWebViewRenderer != null && hybridWebViewRenderer.TryGetTarget (out hybridRenderer)) {
 
-                ((HybridWebView)hybridRenderer.Element).InvokeAction (data);
+                hybridRenderer.Element.InvokeAction (data);
             }
         }
     }
